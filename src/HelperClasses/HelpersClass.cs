@@ -16,7 +16,7 @@ namespace WindData.HelperClasses
     {
         public static MainForm frm;
 
-        readonly string dirCompany = $"{Environment.GetFolderPath( Environment.SpecialFolder.Personal )}\\Valtalio\\WindData";
+        readonly string dirCompany = Path.Combine( Environment.GetFolderPath( Environment.SpecialFolder.Personal ), "Valtalio", "WindData" );
 
         public string AssemblyVersion => Assembly.GetExecutingAssembly().GetName().Version.ToString();
 
@@ -30,10 +30,10 @@ namespace WindData.HelperClasses
                 if ( !Directory.Exists( dirCompany ) )
                     Directory.CreateDirectory( dirCompany );
 
-                if ( !File.Exists( $"{dirCompany}\\WindDataSetup.json" ) )
-                    File.CreateText( $"{dirCompany}\\WindDataSetup.json" ).Close();
+                if ( !File.Exists( Path.Combine( dirCompany, "WindDataSetup.json" ) ) )
+                    File.CreateText( Path.Combine( dirCompany, "WindDataSetup.json" ) ).Close();
 
-                jsonLocations = JsonConvert.DeserializeObject<List<Location>>( File.ReadAllText( $"{dirCompany}\\WindDataSetup.json" ) );
+                jsonLocations = JsonConvert.DeserializeObject<List<Location>>( File.ReadAllText( Path.Combine( dirCompany, "WindDataSetup.json" ) ) );
 
                 if ( jsonLocations != null )
                     jsonLocationsView = jsonLocations.OrderBy( x => x.LocationName ).ToList();
@@ -64,7 +64,7 @@ namespace WindData.HelperClasses
             {
                 lstData.RemoveAt( 0 );
 
-                using ( StreamWriter sw = File.CreateText( $"{dirCompany}\\WindDataSetup.json" ) )
+                using ( StreamWriter sw = File.CreateText( Path.Combine( dirCompany, "WindDataSetup.json" ) ) )
                 {
                     JsonSerializer json = new JsonSerializer { Formatting = Newtonsoft.Json.Formatting.Indented };
                     json.Serialize( sw, lstData );
@@ -107,13 +107,16 @@ namespace WindData.HelperClasses
             string strMapType = "&t=k";
             string strMapSymbol = "&q=loc:";
 
-            Process.Start( "http://maps.google.com/maps?" + strZoom + strMapType + strMapSymbol + frm.LatLbl.Text.Replace( ',', '.' ) + "," + frm.LonLbl.Text.Replace( ',', '.' ) );
+            OpenUrl( "http://maps.google.com/maps?" + strZoom + strMapType + strMapSymbol + frm.LatLbl.Text.Replace( ',', '.' ) + "," + frm.LonLbl.Text.Replace( ',', '.' ) );
         }
 
         public void StartGoogleMaps()
         {
-            Process.Start( "http://maps.google.com" );
+            OpenUrl( "http://maps.google.com" );
         }
+
+        // Mono's shell execute does not open a URL: xdg-open does
+        static void OpenUrl( string strUrl ) => Process.Start( Environment.OSVersion.Platform == PlatformID.Unix ? new ProcessStartInfo( "xdg-open", strUrl ) : new ProcessStartInfo( strUrl ) );
 
         public void FormatDateTime( bool bFirstTime = false )
         {

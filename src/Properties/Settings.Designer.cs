@@ -24,5 +24,23 @@ namespace WindData.Properties {
                 this["NewLocation"] = value;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://app.fcoo.dk/metoc/v2")]
+        public string FcooUrl {
+            get {
+                return ((string)(this["FcooUrl"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://api.met.no/weatherapi")]
+        public string YrUrl {
+            get {
+                return ((string)(this["YrUrl"]));
+            }
+        }
     }
 }
