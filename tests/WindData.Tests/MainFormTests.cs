@@ -46,6 +46,7 @@ namespace WindData.Tests
             frm.LatTb.Text = "55,33";
             frm.LonTb.Text = "11.14";
             frm.SaveBtn.PerformClick();
+            Assert.Equal( "Korsør", frm.LocationCb.Text );
             frm.WindLimitTb.Text = "8";
             frm.SaveBtn.PerformClick();
 
