@@ -309,7 +309,8 @@ namespace WindData.HelperClasses
         {
             try
             {
-                strValue = strValue.Substring( 0, strValue.IndexOf( chrSearch ) + 1 + nNoDecimals );
+                if ( strValue.IndexOf( chrSearch ) >= 0 )
+                    strValue = strValue.Substring( 0, strValue.IndexOf( chrSearch ) + 1 + nNoDecimals );
             }
             catch ( Exception )
             {

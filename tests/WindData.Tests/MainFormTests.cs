@@ -126,6 +126,7 @@ namespace WindData.Tests
             Assert.Equal( "360", helpers.DegreesToText( "360" ) );
             Assert.Equal( "3.14", helpers.AdjustDecimals( "3.14159", 2, '.' ) );
             Assert.Equal( "2.5", helpers.AdjustDecimals( "2.5", 3, '.' ) );
+            Assert.Equal( "12", helpers.AdjustDecimals( "12", 1, '.' ) );
         }
     }
 }
