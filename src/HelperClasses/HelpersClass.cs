@@ -173,9 +173,8 @@ namespace WindData.HelperClasses
             }
         }
 
-        public void TranslateException( int i, Exception ex )
+        public void TranslateException( int nItem, Exception ex )
         {
-            int nItem = i;
             string frontTitle;
 
             if ( nItem != 1 )
