@@ -345,18 +345,16 @@ namespace WindData.HelperClasses
         {
             try
             {
-                double v1;
+                double v;
                 NumberStyles styles;
                 CultureInfo invariantCulture;
 
-                string strWindLimit = strDirection.Replace( ',', '.' );
+                string strDegrees = strDirection.Replace( ',', '.' );
                 styles = NumberStyles.AllowDecimalPoint;
                 invariantCulture = CultureInfo.InvariantCulture;
 
-                if ( double.TryParse( strWindLimit, styles, invariantCulture, out v1 ) )
+                if ( double.TryParse( strDegrees, styles, invariantCulture, out v ) )
                 {
-                    double v = v1;
-
                     if ( v >= 0 && v < 11.25 )
                         return $"{strDirection}    N";
 
